@@ -1,0 +1,78 @@
+using Wellanex.Dal;
+using System.Data.OleDb;
+using System.Data;
+using Wellanex.Model;
+using System;
+namespace Wellanex.Dal
+{
+    /// <summary>
+    /// Totals per member card over the Hyxf rows whose Kahao matches; a card with no rows gives 0.
+    /// </summary>
+    public class GetHyData
+    {
+        public double Hycz(string kh)
+        {
+            HyxfDAL hyxfDAL = new HyxfDAL();
+            double Czye = 0;
+            String sql = "select * from Hyxf where Kahao=@Kahao";
+            DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
+                   new OleDbParameter("@Kahao", kh));
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                string CzyeS = dataTable.Rows[i]["ChzYe"].ToString();
+                double Czyevalue = Convert.ToDouble(CzyeS);
+                Czye = Czye + Czyevalue;
+            }
+            return Czye;
+
+        }
+        public double Hyczxf(string kh)
+        {
+            HyxfDAL hyxfDAL = new HyxfDAL();
+            double Czxf = 0;
+            String sql = "select * from Hyxf where Kahao=@Kahao";
+            DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
+                   new OleDbParameter("@Kahao", kh));
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                string CzyeS = dataTable.Rows[i]["Czkxf"].ToString();
+                double Czyevalue = Convert.ToDouble(CzyeS);
+                Czxf = Czxf + Czyevalue;
+            }
+            return Czxf;
+
+        }
+        public double Hyjfzj(string kh)
+        {
+            HyxfDAL hyxfDAL = new HyxfDAL();
+            double Hdjf = 0;
+            String sql = "select * from Hyxf where Kahao=@Kahao";
+            DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
+                   new OleDbParameter("@Kahao", kh));
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                string CzyeS = dataTable.Rows[i]["Hdjf"].ToString();
+                double Czyevalue = Convert.ToDouble(CzyeS);
+                Hdjf = Hdjf + Czyevalue;
+            }
+            return Hdjf;
+
+        }
+        public double Hyjfxf(string kh)
+        {
+            HyxfDAL hyxfDAL = new HyxfDAL();
+            double djfxf = 0;
+            String sql = "select * from Hyxf where Kahao=@Kahao";
+            DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
+                   new OleDbParameter("@Kahao", kh));
+            for (int i = 0; i < dataTable.Rows.Count; i++)
+            {
+                string CzyeS = dataTable.Rows[i]["Jfxf"].ToString();
+                double Czyevalue = Convert.ToDouble(CzyeS);
+                djfxf = djfxf + Czyevalue;
+            }
+            return djfxf;
+
+        }
+    }
+}
