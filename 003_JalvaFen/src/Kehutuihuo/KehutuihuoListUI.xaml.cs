@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Wellanex.Model;
 using Wellanex.Dal;
-using JalvaFen.Common;
 
 namespace JalvaFen.Kehutuihuo
 {
