@@ -576,11 +576,11 @@ namespace JalvaFen
         }
 
         /// <summary>
-        /// Process.Start with a URL opens it in the system's default browser.
+        /// Process.Start with a URL and UseShellExecute opens it in the system's default browser.
         /// </summary>
         private void qtrj_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start("http://software.example/files/other");
+            Process.Start(new ProcessStartInfo("http://software.example/files/other") { UseShellExecute = true });
         }
 
         private void readme_Click(object sender, RoutedEventArgs e)

@@ -51,9 +51,6 @@ namespace JalvaFen.Hyxf
             }
             // 因为刚从其它窗口调用此窗口。要把焦点定位在此窗口的第一个输入控件上。
             tbKh.Focus();
-            // This runs after the data context is set, so every box starts empty and the date
-            // shows today.
-            Kongzhi();
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace JalvaFen.Hyxf {
         private void btnSearch_Click(object sender, RoutedEventArgs e) {
             HyxfDAL dal = new HyxfDAL();
             HyxfModel[] hyxfs;
-            // Searches by member name; the text is wrapped in % wildcards before GetByGsm sees it,
+            // Searches by card number (Kahao); the text is wrapped in % wildcards before GetByGsm sees it,
             // and an empty box sends "%%".
             hyxfs = dal.GetByGsm(("%" 
                             + (this.tbHyxm.Text + "%")));

@@ -98,7 +98,6 @@ namespace JalvaFen.Hyzl
                 hyzlGrid.DataContext = model;
             }
             tbHykh.Focus();
-            Kongzhi();
         }
 
         /// <summary>

@@ -54,7 +54,7 @@ namespace JalvaFen.Reg
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://shop.example/");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://shop.example/") { UseShellExecute = true });
         }
     }
 }
