@@ -34,10 +34,5 @@ namespace JalvaFen
                 pwdMima.Focus();
             }
         }
-
-        private void btnCancel_Click(object sender, RoutedEventArgs e)
-        {
-            this.DialogResult = false;
-        }
     }
 }
