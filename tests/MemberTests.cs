@@ -62,6 +62,7 @@ namespace JalvaFen.Tests
             dal.Update(m);
             Assert.Equal(30m, dal.GetById(found.ID).Czkxf);
             Assert.Equal("V001", dal.GetById(found.ID).Kahao);
+            Assert.Equal(200m, dal.GetByKh("V001").ChzYe);   // 按卡号 Kahao 取
 
             dal.DeleteById(found.ID);
             Assert.Equal("V002", Assert.Single(dal.ListAll()).Kahao);
@@ -86,6 +87,23 @@ namespace JalvaFen.Tests
             Assert.Equal(30, data.Hyjfxf("V001"));
             Assert.Equal("120", (hy.Bkjf + data.Hyjfzj("V001") - data.Hyjfxf("V001")).ToString());                     // 积分余额
             Assert.Equal("550", (hyzlDAL.Hysccz("V001") + data.Hycz("V001") - data.Hyczxf("V001")).ToString());        // 储值卡余额
+        }
+
+        [Fact]
+        public void EmptyOptionalFields_SavedAsNull_ListedAndCountedAsZero()
+        {
+            // 编辑窗口里数字框填空格时绑定不更新，可空字段保存为 NULL
+            new HyzlDAL().Insert(new HyzlModel { Hykh = "V001", Xm = "李明", Dizhi = "", Dianhua = "", Jibie = "" });
+            new HyxfDAL().Insert(new HyxfModel { Rq = new DateTime(2024, 7, 1), Kahao = "V001", Xfxm = "" });
+
+            HyzlModel hy = Assert.Single(new HyzlDAL().ListAll());
+            Assert.Null(hy.Shengri);
+            Assert.Null(hy.Hycz);
+            Assert.Null(hy.Beizhu);
+            Assert.Null(Assert.Single(new HyxfDAL().ListAll()).ChzYe);
+            Assert.Equal(0, new HyzlDAL().Hysccz("V001"));
+            GetHyData data = new GetHyData();
+            Assert.Equal(0, data.Hycz("V001") + data.Hyczxf("V001") + data.Hyjfzj("V001") + data.Hyjfxf("V001"));
         }
     }
 }

@@ -76,6 +76,11 @@ namespace JalvaFen.Tests
             string[] names = new XiaoshoubiaoDAL().ListDateAll("2024-05-02", "2024-05-05")
                 .Select(s => s.xiaoshoushangpinmingcheng).OrderBy(n => n).ToArray();
             Assert.Equal(new[] { "日2", "日5" }, names);
+
+            // Insert 不写日期：该行不在日期查询里，全部列表照常列出
+            new XiaoshoubiaoDAL().Insert(new XiaoshoubiaoModel { xiaoshoushangpinmingcheng = "无日期", xiaoshoushangpindanjia = 1m, xiaoshoushangpinshuliang = 1 });
+            Assert.Equal(2, new XiaoshoubiaoDAL().ListDateAll("2024-05-02", "2024-05-05").Length);
+            Assert.Null(new XiaoshoubiaoDAL().ListAll().Single(s => s.xiaoshoushangpinmingcheng == "无日期").xiaoshouriqi);
         }
 
         [Fact]

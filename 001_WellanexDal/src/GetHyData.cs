@@ -6,7 +6,8 @@ using System;
 namespace Wellanex.Dal
 {
     /// <summary>
-    /// Totals per member card over the Hyxf rows whose Kahao matches; a card with no rows gives 0.
+    /// Totals per member card over the Hyxf rows whose Kahao matches; a card with no rows gives 0,
+    /// and a NULL value counts as 0.
     /// </summary>
     public class GetHyData
     {
@@ -20,7 +21,7 @@ namespace Wellanex.Dal
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 string CzyeS = dataTable.Rows[i]["ChzYe"].ToString();
-                double Czyevalue = Convert.ToDouble(CzyeS);
+                double Czyevalue = CzyeS == "" ? 0 : Convert.ToDouble(CzyeS);
                 Czye = Czye + Czyevalue;
             }
             return Czye;
@@ -36,7 +37,7 @@ namespace Wellanex.Dal
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 string CzyeS = dataTable.Rows[i]["Czkxf"].ToString();
-                double Czyevalue = Convert.ToDouble(CzyeS);
+                double Czyevalue = CzyeS == "" ? 0 : Convert.ToDouble(CzyeS);
                 Czxf = Czxf + Czyevalue;
             }
             return Czxf;
@@ -52,7 +53,7 @@ namespace Wellanex.Dal
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 string CzyeS = dataTable.Rows[i]["Hdjf"].ToString();
-                double Czyevalue = Convert.ToDouble(CzyeS);
+                double Czyevalue = CzyeS == "" ? 0 : Convert.ToDouble(CzyeS);
                 Hdjf = Hdjf + Czyevalue;
             }
             return Hdjf;
@@ -68,7 +69,7 @@ namespace Wellanex.Dal
             for (int i = 0; i < dataTable.Rows.Count; i++)
             {
                 string CzyeS = dataTable.Rows[i]["Jfxf"].ToString();
-                double Czyevalue = Convert.ToDouble(CzyeS);
+                double Czyevalue = CzyeS == "" ? 0 : Convert.ToDouble(CzyeS);
                 djfxf = djfxf + Czyevalue;
             }
             return djfxf;

@@ -13,7 +13,8 @@ namespace Wellanex.Dal
 
         /// <summary>
         /// Maps one row by column name. The unboxing casts require ChzYe, Shishoujine and Czkxf to
-        /// come back as decimal, Hdjf and Jfxf as int, and Zhekou as double.
+        /// come back as decimal, Hdjf and Jfxf as int, and Zhekou as double. A NULL in an optional
+        /// column becomes null through FromDbValue.
         /// </summary>
         public HyxfModel ToHyModel(DataRow row)
         {
@@ -22,15 +23,15 @@ namespace Wellanex.Dal
             hy.Rq = (DateTime)row["Rq"];
 
             hy.Kahao = (string)row["Kahao"];
-            hy.ChzYe = (decimal?)row["ChzYe"];
+            hy.ChzYe = (decimal?)SqlHelper.FromDbValue(row["ChzYe"]);
             hy.Xfxm = (string)row["Xfxm"];
 
-            hy.Hdjf = (int?)row["Hdjf"];
-            hy.Jfxf = (int?)row["Jfxf"];
-            hy.Zhekou = (double?)row["Zhekou"];
-            hy.Shishoujine = (decimal?)row["Shishoujine"];
-            hy.Beizhu = (string)row["Beizhu"];
-            hy.Czkxf = (decimal?)row["Czkxf"];
+            hy.Hdjf = (int?)SqlHelper.FromDbValue(row["Hdjf"]);
+            hy.Jfxf = (int?)SqlHelper.FromDbValue(row["Jfxf"]);
+            hy.Zhekou = (double?)SqlHelper.FromDbValue(row["Zhekou"]);
+            hy.Shishoujine = (decimal?)SqlHelper.FromDbValue(row["Shishoujine"]);
+            hy.Beizhu = (string)SqlHelper.FromDbValue(row["Beizhu"]);
+            hy.Czkxf = (decimal?)SqlHelper.FromDbValue(row["Czkxf"]);
 
             return hy;
         }
@@ -75,9 +76,9 @@ namespace Wellanex.Dal
         }
         public HyxfModel GetByKh(string kh)
         {
-            string sql = "select * from Hyxf where Hykh=@kh";
+            string sql = "select * from Hyxf where Kahao=@Kahao";
             DataTable table =
-                SqlHelper.ExecuteDataTable(sql, new OleDbParameter("@Hykh", kh));
+                SqlHelper.ExecuteDataTable(sql, new OleDbParameter("@Kahao", kh));
             if (table.Rows.Count <= 0)
             {
                 return null;
@@ -122,15 +123,15 @@ namespace Wellanex.Dal
                 SqlHelper.ExecuteNonQuery(sql,
                      new OleDbParameter("@Rq", hy.Rq ),
                      new OleDbParameter("@Kahao", hy.Kahao),
-                     new OleDbParameter("@ChzYe",  hy.ChzYe ),
+                     new OleDbParameter("@ChzYe",  SqlHelper.ToDbValue(hy.ChzYe) ),
                      new OleDbParameter("@Xfxm",  hy.Xfxm),
 
-                     new OleDbParameter("@Hdjf", hy.Hdjf),
-                     new OleDbParameter("@Jfxf",  hy.Jfxf),
-                     new OleDbParameter("@Zhekou", hy.Zhekou),
-                     new OleDbParameter("@Shishoujine", hy.Shishoujine),
-                     new OleDbParameter("@Beizhu", (hy.Beizhu)),
-                     new OleDbParameter("@Czkxf", hy.Czkxf)
+                     new OleDbParameter("@Hdjf", SqlHelper.ToDbValue(hy.Hdjf)),
+                     new OleDbParameter("@Jfxf",  SqlHelper.ToDbValue(hy.Jfxf)),
+                     new OleDbParameter("@Zhekou", SqlHelper.ToDbValue(hy.Zhekou)),
+                     new OleDbParameter("@Shishoujine", SqlHelper.ToDbValue(hy.Shishoujine)),
+                     new OleDbParameter("@Beizhu", SqlHelper.ToDbValue(hy.Beizhu)),
+                     new OleDbParameter("@Czkxf", SqlHelper.ToDbValue(hy.Czkxf))
                      );
         }
 
@@ -146,15 +147,15 @@ namespace Wellanex.Dal
             SqlHelper.ExecuteNonQuery(sql,
                   new OleDbParameter("@Rq", hy.Rq),
                      new OleDbParameter("@Kahao", hy.Kahao),
-                     new OleDbParameter("@ChzYe", hy.ChzYe),
+                     new OleDbParameter("@ChzYe", SqlHelper.ToDbValue(hy.ChzYe)),
                      new OleDbParameter("@Xfxm",  hy.Xfxm),
 
-                     new OleDbParameter("@Hdjf",  hy.Hdjf),
-                     new OleDbParameter("@Jfxf",  hy.Jfxf),
-                     new OleDbParameter("@Zhekou",  hy.Zhekou),
-                     new OleDbParameter("@Shishoujine",  hy.Shishoujine),
-                     new OleDbParameter("@Beizhu", (hy.Beizhu)),
-                 new OleDbParameter("@Czkxf", hy.Czkxf),
+                     new OleDbParameter("@Hdjf",  SqlHelper.ToDbValue(hy.Hdjf)),
+                     new OleDbParameter("@Jfxf",  SqlHelper.ToDbValue(hy.Jfxf)),
+                     new OleDbParameter("@Zhekou",  SqlHelper.ToDbValue(hy.Zhekou)),
+                     new OleDbParameter("@Shishoujine",  SqlHelper.ToDbValue(hy.Shishoujine)),
+                     new OleDbParameter("@Beizhu", SqlHelper.ToDbValue(hy.Beizhu)),
+                 new OleDbParameter("@Czkxf", SqlHelper.ToDbValue(hy.Czkxf)),
                  new OleDbParameter("@ID", hy.ID));
         }
 

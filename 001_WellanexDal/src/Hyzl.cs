@@ -23,9 +23,9 @@ namespace Wellanex.Dal
             for (int i = 0; i < table.Rows.Count; i++)
             {
                 // The value is turned into text and parsed back with the current culture, the same
-                // culture ToString used to write it.
+                // culture ToString used to write it. A NULL Hycz gives "" and counts as 0.
                 string str1 = table.Rows[i]["Hycz"].ToString();
-                double d1 = Convert.ToDouble(str1);
+                double d1 = str1 == "" ? 0 : Convert.ToDouble(str1);
                 jiner += d1;
             }
             return jiner;
@@ -33,7 +33,8 @@ namespace Wellanex.Dal
 
         /// <summary>
         /// Maps one Hyzl row by column name. The casts unbox, so each column must come back as
-        /// exactly that type: Hycz as decimal, Bkjf as int, Zhekou as double.
+        /// exactly that type: Hycz as decimal, Bkjf as int, Zhekou as double. A NULL in an optional
+        /// column becomes null through FromDbValue.
         /// </summary>
         public HyzlModel ToHyModel(DataRow row)
         {
@@ -45,12 +46,12 @@ namespace Wellanex.Dal
             hy.Dizhi = (string)row["Dizhi"];
            
             hy.Dianhua = (string)row["Dianhua"];
-            hy.Shengri = (DateTime?)row["Shengri"];
+            hy.Shengri = (DateTime?)SqlHelper.FromDbValue(row["Shengri"]);
             hy.Jibie = (string)row["Jibie"];
-            hy.Hycz = (decimal?)row["Hycz"];
-            hy.Bkjf = (int?)row["Bkjf"];
-            hy.Zhekou = (double?)row["Zhekou"];
-            hy.Beizhu = (string)row["Beizhu"];
+            hy.Hycz = (decimal?)SqlHelper.FromDbValue(row["Hycz"]);
+            hy.Bkjf = (int?)SqlHelper.FromDbValue(row["Bkjf"]);
+            hy.Zhekou = (double?)SqlHelper.FromDbValue(row["Zhekou"]);
+            hy.Beizhu = (string)SqlHelper.FromDbValue(row["Beizhu"]);
           
             return hy;
         }
@@ -146,12 +147,12 @@ namespace Wellanex.Dal
                  new OleDbParameter("@Xm", (hy.Xm)),
                  new OleDbParameter("@Dizhi", hy.Dizhi),
                  new OleDbParameter("@Dianhua", (hy.Dianhua)),
-                 new OleDbParameter("@Shengri", (hy.Shengri)),
+                 new OleDbParameter("@Shengri", SqlHelper.ToDbValue(hy.Shengri)),
                  new OleDbParameter("@Jibie", (hy.Jibie)),
-                 new OleDbParameter("@Hycz", (hy.Hycz)),
-                 new OleDbParameter("@Bkjf", (hy.Bkjf)),
-                 new OleDbParameter("@Zhekou", (hy.Zhekou)),
-                 new OleDbParameter("@Beizhu", (hy.Beizhu)));
+                 new OleDbParameter("@Hycz", SqlHelper.ToDbValue(hy.Hycz)),
+                 new OleDbParameter("@Bkjf", SqlHelper.ToDbValue(hy.Bkjf)),
+                 new OleDbParameter("@Zhekou", SqlHelper.ToDbValue(hy.Zhekou)),
+                 new OleDbParameter("@Beizhu", SqlHelper.ToDbValue(hy.Beizhu)));
         }
 
         /// <summary>
@@ -169,12 +170,12 @@ namespace Wellanex.Dal
                  new OleDbParameter("@Xm", (hy.Xm)),
                  new OleDbParameter("@Dizhi", hy.Dizhi),
                  new OleDbParameter("@Dianhua", (hy.Dianhua)),
-                 new OleDbParameter("@Shengri", (hy.Shengri)),
+                 new OleDbParameter("@Shengri", SqlHelper.ToDbValue(hy.Shengri)),
                  new OleDbParameter("@Jibie", (hy.Jibie)),
-                 new OleDbParameter("@Hycz", (hy.Hycz)),
-                 new OleDbParameter("@Bkjf", (hy.Bkjf)),
-                 new OleDbParameter("@Zhekou", (hy.Zhekou)),
-                 new OleDbParameter("@Beizhu", (hy.Beizhu)),
+                 new OleDbParameter("@Hycz", SqlHelper.ToDbValue(hy.Hycz)),
+                 new OleDbParameter("@Bkjf", SqlHelper.ToDbValue(hy.Bkjf)),
+                 new OleDbParameter("@Zhekou", SqlHelper.ToDbValue(hy.Zhekou)),
+                 new OleDbParameter("@Beizhu", SqlHelper.ToDbValue(hy.Beizhu)),
                  new OleDbParameter("@ID", hy.ID));
         }
 

@@ -18,10 +18,10 @@ namespace Wellanex.Dal
         public XiaoshoubiaoModel ToXiaoshoubiaoModel(DataRow row)
         {
             // The price must unbox as decimal and the quantity as double, so the columns must hold
-            // exactly those types. The name column must be non-null.
+            // exactly those types. The name column must be non-null; a NULL date gives null.
             XiaoshoubiaoModel xsb = new XiaoshoubiaoModel();
             xsb.Id = (int)row["Id"];
-            xsb.xiaoshouriqi = (DateTime)row["xiaoshouriqi"] as DateTime?;
+            xsb.xiaoshouriqi = (DateTime?)SqlHelper.FromDbValue(row["xiaoshouriqi"]);
             xsb.xiaoshoushangpinmingcheng = (string)row["xiaoshoushangpinmingcheng"];
             xsb.xiaoshoushangpindanjia =(decimal) row["xiaoshoushangpindanjia"];
             xsb.xiaoshoushangpinshuliang= (double)row["xiaoshoushangpinshuliang"];
