@@ -26,7 +26,7 @@ CREATE TABLE zhichu (Id INTEGER PRIMARY KEY AUTOINCREMENT, Rq DATETIME, Xm TEXT,
 -- 软件设置（SetDal）：每个键一行，值初始为空
 CREATE TABLE shezhi (Id INTEGER PRIMARY KEY AUTOINCREMENT, Jian TEXT, Zhi TEXT);
 INSERT INTO shezhi (Jian, Zhi) VALUES ('公司名称', ''), ('地址', ''), ('电话', ''), ('广告', ''), ('软件名称', ''),
-    ('开发公司', ''), ('软件版权', ''), ('Zcm', ''), ('abcdefg', '');
+    ('开发公司', ''), ('软件版权', ''), ('Zcm', ''), ('abcdefg', ''), ('Kgymm', '');
 
 -- 操作员（CaozuoyuanDAL）：密码存 MD5；初始操作员 admin，密码 admin
 CREATE TABLE caozuoyuan (Id INTEGER PRIMARY KEY AUTOINCREMENT, Yonghuming TEXT, Mima TEXT);

@@ -17,6 +17,10 @@ namespace JalvaFen.Tests
             dal.SetValue("公司名称", "佳华商店");
             Assert.Equal("佳华商店", new SetDal().GetValue("公司名称"));
             Assert.Equal("", new SetDal().GetValue("地址"));   // 其他键不受影响
+
+            // SpglyWIN：商品管理密码存于 Kgymm（MD5），键须在库里才存得进
+            dal.SetValue("Kgymm", "cf79ae6addba60ad018347359bd144d2");
+            Assert.Equal("cf79ae6addba60ad018347359bd144d2", new SetDal().GetValue("Kgymm"));
         }
 
         [Fact]

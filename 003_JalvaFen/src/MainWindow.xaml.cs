@@ -55,7 +55,7 @@ namespace JalvaFen
         }
 
 
-        private void CehckSys()
+        private bool CehckSys()
         {
             SetDal sd = new SetDal();
             string gsmc = sd.GetValue("公司名称");
@@ -69,7 +69,9 @@ namespace JalvaFen
                 ss.ShowDialog();
                 MessageBox.Show("设置成功！请退出系统重新登陆。");
                 App.Current.Shutdown();
+                return false;
             }
+            return true;
         }
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
@@ -148,8 +150,8 @@ namespace JalvaFen
         /// </summary>
         private void Zcdl()
         {
-            CehckSys();
-            LoginSys();
+            if (CehckSys())
+                LoginSys();
         }
         private void LoginSys()
         {

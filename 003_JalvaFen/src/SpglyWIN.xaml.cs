@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Win32;
+using Wellanex.Dal;
 
 namespace JalvaFen
 {
@@ -9,7 +9,10 @@ namespace JalvaFen
     /// </summary>
     public partial class SpglyWIN : Window
     {
-        private RegistryKey hklm = Registry.LocalMachine;
+        /// <summary>
+        /// 商品管理密码存在软件设置 Kgymm 里，存的是 MD5，不存明文
+        /// </summary>
+        private SetDal setdal = new SetDal();
         public SpglyWIN()
         {
             InitializeComponent();                  
@@ -18,9 +21,8 @@ namespace JalvaFen
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
 
-            RegistryKey swt = hklm.OpenSubKey("HARDWARE", true);
-            string pass = (string)swt.GetValue("Kgymm");
-            if (pass == pwdPassword.Password)
+            string pass = setdal.GetValue("Kgymm");
+            if (pass == CommonHelper.GetMD5(pwdPassword.Password))
             {
                 ShangpinKucun.ShangpinkunListUI spl = new ShangpinKucun.ShangpinkunListUI();
                 this.Close();
@@ -37,11 +39,10 @@ namespace JalvaFen
 
         private void btnSet_Click(object sender, RoutedEventArgs e)
         {
-            RegistryKey swt = hklm.OpenSubKey("HARDWARE", true);
-            string pass = (string)swt.GetValue("Kgymm");
-            if (pass == pwdPassword.Password)
+            string pass = setdal.GetValue("Kgymm");
+            if (pass == CommonHelper.GetMD5(pwdPassword.Password))
             {
-                swt.SetValue("Kgymm", setPassword.Password);
+                setdal.SetValue("Kgymm", CommonHelper.GetMD5(setPassword.Password));
                 MessageBox.Show("密码修改成功，请牢记密码！", "提示", MessageBoxButton.OK, MessageBoxImage.Information);
                 this.Close();
             }
@@ -56,11 +57,10 @@ namespace JalvaFen
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            RegistryKey swt = hklm.OpenSubKey("HARDWARE", true);
-            string pass = (string)swt.GetValue("Kgymm");
+            string pass = setdal.GetValue("Kgymm");
             if (pass == null || pass == "")
             {
-                swt.SetValue("Kgymm", "8888");
+                setdal.SetValue("Kgymm", CommonHelper.GetMD5("8888"));
             }        
         }
     }

@@ -113,6 +113,8 @@ namespace JalvaFen.Fanhuoguanli
                 // The form is cleared after an update as well as after an insert, and the window
                 // stays open.
                 Kongzhi();
+                // 表单已清空，再保存就是新增一条，不再改写刚修改的记录
+                IsInsert = true;
                 MessageBox.Show("数据修改成功。");
             }
         }

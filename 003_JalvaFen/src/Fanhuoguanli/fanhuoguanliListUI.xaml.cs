@@ -144,6 +144,7 @@ namespace JalvaFen.Fanhuoguanli {
             pd.PrintController = new System.Drawing.Printing.StandardPrintController();
             pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.fhtpd_PrintPage);
             pd.Print(); 
+            pd.Dispose();
         }
 
         /// <summary>
@@ -174,6 +175,7 @@ namespace JalvaFen.Fanhuoguanli {
             // HasMorePages is never set, so everything is drawn on a single page starting at the
             // top-left corner.
             g.DrawString(sb.ToString(), font, sbh, 0, 0);
+            sbh.Dispose(); font.Dispose();
         }
     }
 }

@@ -99,6 +99,8 @@ namespace JalvaFen.Hyxf
 
                     hyxfdal.Update(hyxfnew);
                     Kongzhi();
+                    // 表单已清空，再保存就是新增一条，不再改写刚修改的记录
+                    IsInsert = true;
 
                     MessageBox.Show("数据修改成功。");
                 }
@@ -122,7 +124,7 @@ namespace JalvaFen.Hyxf
 
         /// <summary>
         /// This runs each time the card box loses focus, even when it is empty. With no matching
-        /// member only the warning shows, and name and discount keep their old text.
+        /// member the warning shows, and name and discount are cleared.
         /// </summary>
         private void tbKh_LostFocus(object sender, RoutedEventArgs e)
         {
@@ -132,11 +134,13 @@ namespace JalvaFen.Hyxf
             if (hyzl == null)
             {
                 MessageBox.Show("该会员不存在，请到会员资料管理中添加此会员。","警告！",MessageBoxButton.OK,MessageBoxImage.Exclamation);
+                tblXm.Text = "";
+                tbZhk.Text = "";
             }
             else
             { 
             string str1 = hyzl.Hycz.ToString();
-            Double nd = Convert.ToDouble(str1);
+            Double nd = str1 == "" ? 0 : Convert.ToDouble(str1);
             
             tblXm.Text = hyzl.Xm;
             tbZhk.Text = hyzl.Zhekou.ToString();

@@ -30,17 +30,17 @@ namespace JalvaFen.Hyxf {
             if (HyzlModel != null) {
                 this.tblBkssjf.Text = HyzlModel.Bkjf.ToString();
                 this.tblXm.Text = HyzlModel.Xm;
-                this.tblBkscz.Text = hyzlDAL.Hysccz(tbKh.Text).ToString();
-                this.tblHqcz.Text = getHyData.Hycz(tbKh.Text).ToString();
-                this.tblCzkxf.Text = getHyData.Hyczxf(tbKh.Text).ToString();
-                this.tblJfxf.Text = getHyData.Hyjfxf(tbKh.Text).ToString();
-                this.tblHdjf.Text = getHyData.Hyjfzj(tbKh.Text).ToString();
+                this.tblBkscz.Text = hyzlDAL.Hysccz(tbKh.Text.Trim()).ToString();
+                this.tblHqcz.Text = getHyData.Hycz(tbKh.Text.Trim()).ToString();
+                this.tblCzkxf.Text = getHyData.Hyczxf(tbKh.Text.Trim()).ToString();
+                this.tblJfxf.Text = getHyData.Hyjfxf(tbKh.Text.Trim()).ToString();
+                this.tblHdjf.Text = getHyData.Hyjfzj(tbKh.Text.Trim()).ToString();
                 // Points balance is opening bonus points plus points earned minus points spent,
                 // e.g. 100 + 50 - 30 shows 80.
-                this.tblJfye.Text = (HyzlModel.Bkjf + getHyData.Hyjfzj(tbKh.Text) - getHyData.Hyjfxf(tbKh.Text)).ToString();
+                this.tblJfye.Text = (HyzlModel.Bkjf + getHyData.Hyjfzj(tbKh.Text.Trim()) - getHyData.Hyjfxf(tbKh.Text.Trim())).ToString();
                 // Stored-value balance is opening top-up plus later top-ups minus card spending,
                 // e.g. 500 + 200 - 150 shows 550.
-                this.tblCzkye.Text = (hyzlDAL.Hysccz(tbKh.Text) + getHyData.Hycz(tbKh.Text) - getHyData.Hyczxf(tbKh.Text)).ToString();
+                this.tblCzkye.Text = (hyzlDAL.Hysccz(tbKh.Text.Trim()) + getHyData.Hycz(tbKh.Text.Trim()) - getHyData.Hyczxf(tbKh.Text.Trim())).ToString();
             }
             else {
                 MessageBox.Show("此会员不存在！", "提示！");
@@ -87,6 +87,7 @@ namespace JalvaFen.Hyxf {
            System.Drawing.SolidBrush sbh = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
             System.Drawing.Font font = new System.Drawing.Font("宋体",15);
             g.DrawString(sb.ToString(), font, sbh, 0, 0); 
+            sbh.Dispose(); font.Dispose();
         }
         private void button1_Click(object sender, RoutedEventArgs e)
         {
@@ -98,6 +99,7 @@ namespace JalvaFen.Hyxf {
                 pd.PrintController = new System.Drawing.Printing.StandardPrintController();
                 pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.PrintCountData);
                 pd.Print();
+                pd.Dispose();
             }
         }
     }

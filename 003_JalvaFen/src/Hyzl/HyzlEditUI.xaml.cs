@@ -57,6 +57,8 @@ namespace JalvaFen.Hyzl
                 HyzlModel model = (HyzlModel)hyzlGrid.DataContext;
                 new HyzlDAL().Update(model);
                 Kongzhi();
+                // 表单已清空，再保存就是新增一条，不再改写刚修改的记录
+                IsInsert = true;
                 MessageBox.Show("数据修改成功。");
 
             }
@@ -111,7 +113,8 @@ namespace JalvaFen.Hyzl
         private void Hysfcz()
         {
             HyzlModel model = new HyzlDAL().GetByKh(tbHykh.Text);
-            if (model != null)
+            // 正在修改的会员本身不算重复
+            if (model != null && model.ID != EditingId)
             {
                 MessageBox.Show("该会员已存在，不能重要添加。", "警告！", MessageBoxButton.OK, MessageBoxImage.Warning);
                 hyzlGrid.DataContext = model;

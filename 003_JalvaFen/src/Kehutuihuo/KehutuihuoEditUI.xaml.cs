@@ -84,6 +84,8 @@ namespace JalvaFen.Kehutuihuo
                 KehutuihuoModel model = (KehutuihuoModel)this.thGrid.DataContext;
                 new KehutuihuoDAL().Update(model);
                 Kongzhi();
+                // 表单已清空，再保存就是新增一条，不再改写刚修改的记录
+                IsInsert = true;
                 MessageBox.Show("数据修改成功。");
             }
         }

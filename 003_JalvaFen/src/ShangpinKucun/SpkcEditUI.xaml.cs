@@ -66,8 +66,8 @@ namespace JalvaFen.ShangpinKucun
 
         }
         /// <summary>
-        /// Whether to insert or update is decided by looking up the product code at save time, not
-        /// by IsInsert.
+        /// Only a new product (IsInsert) whose code is not stored yet is inserted; a product being
+        /// edited, or a code already stored, is written through Update.
         /// </summary>
         private void btnOK_Click(object sender, RoutedEventArgs e)
         {
@@ -82,7 +82,7 @@ namespace JalvaFen.ShangpinKucun
             {
                 ShangpinxinxiDAL db = new ShangpinxinxiDAL();
                 ShangpinxinxiModel sp = db.GetBySpbm(tbSpbm.Text);
-                if (sp == null)
+                if (IsInsert && sp == null)
                 {
                     ShangpinxinxiModel spnew = (ShangpinxinxiModel)spxxGrid.DataContext;
                     new ShangpinxinxiDAL().Insert(spnew);
@@ -90,12 +90,14 @@ namespace JalvaFen.ShangpinKucun
                 }
                 else
                 {
-                    // When the code already exists, the notice is shown first and then the current
-                    // data context is written through Update.
+                    // When the code already exists or a product is being edited, the notice is shown
+                    // first and then the current data context is written through Update.
                     MessageBox.Show("商品库中已有此商，请修改相应的商品数量即可。", "注意", MessageBoxButton.OK, MessageBoxImage.Exclamation);
                     ShangpinxinxiModel spnew = (ShangpinxinxiModel)spxxGrid.DataContext;
                     new ShangpinxinxiDAL().Update(spnew);
                     Kongzhi();
+                    // 表单已清空，再保存就是新增一条，不再改写刚修改的记录
+                    IsInsert = true;
                     MessageBox.Show("数据修改成功。");
                 }
             }

@@ -88,6 +88,8 @@ namespace JalvaFen.Shouru
                 ShouruModel sr = (ShouruModel)this.srEditGrid.DataContext;
                 new ShouruDAL().Update(sr);
                 Kongzhi();
+                // 表单已清空，再保存就是新增一条，不再改写刚修改的记录
+                IsInsert = true;
                 MessageBox.Show("数据修改成功。");
             }
         }

@@ -51,9 +51,11 @@ namespace JalvaFen.Xiaoshou
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {
             GetPrintStr hpos = new GetPrintStr();
-            if (tbFukuan.Text != "")
+            double fukuan;
+            // 付款金额须是数字，空着或不是数字都提示重输
+            if (double.TryParse(tbFukuan.Text, out fukuan))
             {
-                string p = hpos.Print(Convert.ToDouble(tbFukuan.Text));
+                string p = hpos.Print(fukuan);
                 MessageBox.Show(p);
             }
             else
@@ -117,9 +119,11 @@ namespace JalvaFen.Xiaoshou
         private void btnDyxiaopiao_Click(object sender, RoutedEventArgs e)
         {
             GetPrintStr hpos = new GetPrintStr();
-            if (tbFukuan.Text != "")
+            double fukuan;
+            // 付款金额须是数字，空着或不是数字都提示重输
+            if (double.TryParse(tbFukuan.Text, out fukuan))
             {
-                string p = hpos.Print(Convert.ToDouble(tbFukuan.Text));
+                string p = hpos.Print(fukuan);
                 MessageBox.Show(p);
                 PrintDocument pd = new PrintDocument();
                 pd.PrintController = new StandardPrintController();
@@ -127,6 +131,7 @@ namespace JalvaFen.Xiaoshou
                 pd.PrintPage += new PrintPageEventHandler(this.pd_PrintPage);
                 //开始打印
                 pd.Print();
+                pd.Dispose();
             }
             else
             {
@@ -152,6 +157,7 @@ namespace JalvaFen.Xiaoshou
             Font sfoot = new System.Drawing.Font("宋体", 9);
             g1.DrawString(str, sfootu, sbrush, 0, 0);
             g.DrawString(print, sfoot, sbrush, 0, 0);   //打印内容
+            sbrush.Dispose(); sfootu.Dispose(); sfoot.Dispose();
         }
 
         private void btnDelete_Click(object sender, RoutedEventArgs e)

@@ -109,6 +109,8 @@ namespace JalvaFen.Zhichu
                 // The edit path also clears the form and stays open, then confirms with a message.
                 zcDal.Update(zcModel);
                 this.Kongzhi();
+                // 表单已清空，再保存就是新增一条，不再改写刚修改的记录
+                IsInsert = true;
 
                 MessageBox.Show("数据修改成功。"); 
             }
