@@ -13,7 +13,6 @@ namespace Wellanex.Dal
     {
         public double Hycz(string kh)
         {
-            HyxfDAL hyxfDAL = new HyxfDAL();
             double Czye = 0;
             String sql = "select * from Hyxf where Kahao=@Kahao";
             DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
@@ -29,7 +28,6 @@ namespace Wellanex.Dal
         }
         public double Hyczxf(string kh)
         {
-            HyxfDAL hyxfDAL = new HyxfDAL();
             double Czxf = 0;
             String sql = "select * from Hyxf where Kahao=@Kahao";
             DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
@@ -45,7 +43,6 @@ namespace Wellanex.Dal
         }
         public double Hyjfzj(string kh)
         {
-            HyxfDAL hyxfDAL = new HyxfDAL();
             double Hdjf = 0;
             String sql = "select * from Hyxf where Kahao=@Kahao";
             DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
@@ -61,7 +58,6 @@ namespace Wellanex.Dal
         }
         public double Hyjfxf(string kh)
         {
-            HyxfDAL hyxfDAL = new HyxfDAL();
             double djfxf = 0;
             String sql = "select * from Hyxf where Kahao=@Kahao";
             DataTable dataTable = SqlHelper.ExecuteDataTable(sql,

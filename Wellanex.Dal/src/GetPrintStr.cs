@@ -15,37 +15,23 @@ namespace Wellanex.Dal
         /// </summary>
         public double Dedaozongji()
         {
-            SetDal sd = new SetDal();
             double jine1 = 0;
-            var result = new StringBuilder();
-            string gongsimingcheng = sd.GetValue("公司名称");  //公司名称
-            string dizhi = sd.GetValue("地址");     //公司地址
-            string dianhua = sd.GetValue("电话");     //公司电话
-            string guanggao = sd.GetValue("广告");
-
 
             System.Data.DataTable table = SqlHelper.ExecuteDataTable("select * from Gouwuche");
             
             for (int i = 0; i < table.Rows.Count; i++)
             {
-                string shangpinmingcheng = table.Rows[i]["Shangpinmingcheng"].ToString();
-
                 string danjia = table.Rows[i]["Danjia"].ToString();
 
                 string shuliang = table.Rows[i]["Shuliang"].ToString();
 
                 double jine = Convert.ToDouble(danjia) * Convert.ToDouble(shuliang);
-                string danwei = table.Rows[i]["Danwei"].ToString();
-
-                result.Append(shangpinmingcheng + "\t\t" + shuliang + danwei  + danjia + "\t" + jine + "\n");
 
                 jine1 += jine; //求和一次完成
 
 
             }
             
-            result.Append("-----------------------------------------------------\n");
-            result.Append("数量: " + table.Rows.Count + "\t\t" + "合计:" + jine1 + "元\n");
             return jine1;
         }
 
@@ -54,7 +40,6 @@ namespace Wellanex.Dal
             SetDal sd = new SetDal();
             double jine1 = 0;
             var result = new StringBuilder();
-            string gongsimingcheng = sd.GetValue("公司名称");  //公司名称
             string dizhi = sd.GetValue("地址");     //公司地址
             string dianhua = sd.GetValue("电话");     //公司电话
             string guanggao = sd.GetValue("广告");

@@ -15,20 +15,14 @@ namespace Wellanex.Dal
        public GouwucheModel ToGouwucheModel(DataRow row)
        {
            GouwucheModel mod = new GouwucheModel();
-           Int32 Id = (Int32)row["Id"];
-           mod.Id = Id;
-           DateTime Riqi = (DateTime)row["Riqi"];
-           mod.Riqi = Riqi;
-           String Shangpinmingcheng = (String)row["Shangpinmingcheng"];
-           mod.Shangpinmingcheng = Shangpinmingcheng;
+           mod.Id = (Int32)row["Id"];
+           mod.Riqi = (DateTime)row["Riqi"];
+           mod.Shangpinmingcheng = (String)row["Shangpinmingcheng"];
            // Danjia must be stored as decimal or currency, and Shuliang as Double, or the cast
            // throws.
-           Decimal Danjia = (Decimal)row["Danjia"];
-           mod.Danjia = Danjia;
-           Double Shuliang = (Double)row["Shuliang"];
-           mod.Shuliang = Shuliang;
-           String Danwei = (String)row["Danwei"];
-           mod.Danwei = Danwei;
+           mod.Danjia = (Decimal)row["Danjia"];
+           mod.Shuliang = (Double)row["Shuliang"];
+           mod.Danwei = (String)row["Danwei"];
            return mod;
        }
         public GouwucheModel[] ListAll()

@@ -14,20 +14,14 @@ namespace Wellanex.Dal
         public KehutuihuoModel ToKehutuihuoModel(DataRow row)
         {
             KehutuihuoModel tuihuo = new KehutuihuoModel();
-            Int32 Id = (Int32)row["Id"];
-            tuihuo.Id = Id;
-            String shangpinmingcheng = (String)row["shangpinmingcheng"];
-            tuihuo.shangpinmingcheng = shangpinmingcheng;
+            tuihuo.Id = (Int32)row["Id"];
+            tuihuo.shangpinmingcheng = (String)row["shangpinmingcheng"];
             // shuliang is read as Decimal, so the column must be stored as a decimal or currency
             // type. A DBNull in any column makes the cast throw.
-            Decimal  danjia = (Decimal)row["shuliang"];
-            tuihuo.shuliang = danjia;
-            String tuihuoyuanyin = (String)row["tuihuoyuanyin"];
-            tuihuo.tuihuoyuanyin = tuihuoyuanyin;
-            String tuihuoren = (String)row["tuihuoren"];
-            tuihuo.tuihuoren = tuihuoren;
-            String beizhu = (String)row["beizhu"];
-            tuihuo.beizhu = beizhu;
+            tuihuo.shuliang = (Decimal)row["shuliang"];
+            tuihuo.tuihuoyuanyin = (String)row["tuihuoyuanyin"];
+            tuihuo.tuihuoren = (String)row["tuihuoren"];
+            tuihuo.beizhu = (String)row["beizhu"];
             return tuihuo;
 
         }
@@ -63,11 +57,10 @@ namespace Wellanex.Dal
         }
          public KehutuihuoModel[] GetByGsm(String thr)
          {
-             // Parameters bind by position, so the single value fills @tuihuoren whatever name it
-             // is given. Any wildcards must come with thr.
+             // Any wildcards must come with thr.
              String sql = "select * from kehutuihuo where tuihuoren like @tuihuoren";
              DataTable dataTable = SqlHelper.ExecuteDataTable(sql,
-                 new OleDbParameter("@jiehuogongsi", thr));
+                 new OleDbParameter("@tuihuoren", thr));
 
              KehutuihuoModel[] dy = new KehutuihuoModel[dataTable.Rows.Count];
              for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -84,14 +77,13 @@ namespace Wellanex.Dal
             String sql = @"INSERT INTO kehutuihuo
                 (shangpinmingcheng, shuliang, tuihuoyuanyin, tuihuoren, beizhu)
 VALUES   (@shangpinmingcheng, @shuliang, @tuihuoyuanyin, @tuihuoren, @beizhu)";
-            // Values bind in order to the VALUES list: name, quantity, reason, person, note. The
-            // parameter names play no part.
+            // Values bind in order to the VALUES list: name, quantity, reason, person, note.
             SqlHelper.ExecuteNonQuery(sql,
                 new OleDbParameter("@shangpinmingcheng", thb.shangpinmingcheng),
-                new OleDbParameter("@jiehuogongsi", thb.shuliang),
-                new OleDbParameter("@jiehuoren", thb.tuihuoyuanyin),
-                new OleDbParameter("@jiehuodianhua", thb.tuihuoren),
-                new OleDbParameter("@jiehuodizhi", thb.beizhu)
+                new OleDbParameter("@shuliang", thb.shuliang),
+                new OleDbParameter("@tuihuoyuanyin", thb.tuihuoyuanyin),
+                new OleDbParameter("@tuihuoren", thb.tuihuoren),
+                new OleDbParameter("@beizhu", thb.beizhu)
                 );
 
 

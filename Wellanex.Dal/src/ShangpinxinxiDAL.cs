@@ -19,30 +19,20 @@ namespace Wellanex.Dal
        public ShangpinxinxiModel ToShangpinxinxiModel(DataRow row)
        {
            ShangpinxinxiModel mod = new ShangpinxinxiModel();
-           Int32 Id = (Int32)row["Id"];
-           mod.Id = Id;
+           mod.Id = (Int32)row["Id"];
            //请注意实际拿到的是什么类型的数据！
-           String Shangpinbianma = (String)row["Shangpinbianma"];
-           mod.Shangpinbianma = Shangpinbianma;
-           String Shangpinmingcheng = (String)row["Shangpinmingcheng"];
-           mod.Shangpinmingcheng = Shangpinmingcheng;
-           String Shangpindanwei = (String)row["Shangpindanwei"];
-           mod.Shangpindanwei = Shangpindanwei;
-           String Shangpinguige = (String)row["Shangpinguige"];
-           mod.Shangpinguige = Shangpinguige;
-           String Shangpinxinghao = (String)row["Shangpinxinghao"];
-           mod.Shangpinxinghao = Shangpinxinghao;
-           Decimal Shangpinjinjia = (Decimal)row["Shangpinjinjia"];
-           mod.Shangpinjinjia = Shangpinjinjia;
-           Decimal Shangpinshoujia = (Decimal)row["Shangpinshoujia"];
-           mod.Shangpinshoujia = Shangpinshoujia;
+           mod.Shangpinbianma = (String)row["Shangpinbianma"];
+           mod.Shangpinmingcheng = (String)row["Shangpinmingcheng"];
+           mod.Shangpindanwei = (String)row["Shangpindanwei"];
+           mod.Shangpinguige = (String)row["Shangpinguige"];
+           mod.Shangpinxinghao = (String)row["Shangpinxinghao"];
+           mod.Shangpinjinjia = (Decimal)row["Shangpinjinjia"];
+           mod.Shangpinshoujia = (Decimal)row["Shangpinshoujia"];
            // Unboxing needs the exact stored type: a Single column fails here even though its
            // value would convert to Double.
            mod.Shangpinshuliang =(Double)row["Shangpinshuliang"]; 
-           Double Shangpinbaojing = (Double)row["Shangpinbaojing"];
-           mod.Shangpinbaojing = Shangpinbaojing;
-           String Shangpinbeizhu = (String)row["Shangpinbeizhu"];
-           mod.Shangpinbeizhu = Shangpinbeizhu;
+           mod.Shangpinbaojing = (Double)row["Shangpinbaojing"];
+           mod.Shangpinbeizhu = (String)row["Shangpinbeizhu"];
            return mod;
 
        }

@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Data;
 using System.Data.OleDb;
 using Wellanex.Model;
@@ -18,13 +17,7 @@ namespace Wellanex.Dal
         {
             // Adds purchase price times quantity over every shangpinxinxi row, and an empty table
             // gives 0. Example: price 2.5 and quantity 4 add 10 to jine.
-            ShangpinxinxiDAL sd = new ShangpinxinxiDAL();
-
-
-
             double jine = 0;
-
-            StringBuilder sb = new StringBuilder();
 
             DataTable dt = SqlHelper.ExecuteDataTable("select * from shangpinxinxi");
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -52,11 +45,7 @@ namespace Wellanex.Dal
             // Same sum as Spjjzetj but with the selling price Shangpinshoujia. Subtracting
             // Spjjzetj gives the difference between selling and purchase value over the same
             // quantities.
-            ShangpinxinxiDAL sd = new ShangpinxinxiDAL();
-
             double jine = 0;
-
-            StringBuilder sb = new StringBuilder();
 
             DataTable dt = SqlHelper.ExecuteDataTable("select * from shangpinxinxi");
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -87,11 +76,7 @@ namespace Wellanex.Dal
         {
             // Totals recorded sales as unit price times quantity per xiaoshoubiao row. The decimal
             // price reaches the double sum through its string form.
-            XiaoshoubiaoDAL sd = new XiaoshoubiaoDAL();
-
             double jine = 0;
-
-            StringBuilder sb = new StringBuilder();
 
             DataTable dt = SqlHelper.ExecuteDataTable("select * from xiaoshoubiao");
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -118,11 +103,7 @@ namespace Wellanex.Dal
         {
             // Sums shezhangjine over all rows whatever their shezhangzhuangtai, so settled and
             // unsettled entries both count.
-            ShezhangDAL sd = new ShezhangDAL();
-
             double jine = 0;
-
-            StringBuilder sb = new StringBuilder();
 
             DataTable dt = SqlHelper.ExecuteDataTable("select * from shezhang");
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -150,11 +131,7 @@ namespace Wellanex.Dal
         public double Qtsr()
         {
             // Sums Jine over every shouru row with no date filter. An empty table gives 0.
-            ShouruDAL sd = new ShouruDAL();
-
             double jine = 0;
-
-            StringBuilder sb = new StringBuilder();
 
             DataTable dt = SqlHelper.ExecuteDataTable("select * from shouru");
             for (int i = 0; i < dt.Rows.Count; i++)
@@ -178,11 +155,7 @@ namespace Wellanex.Dal
         public double Qtzc()
         {
             // Same as Qtsr but over zhichu. It covers all dates, unlike ZhichuDAL.ListDateAll.
-            ZhichuDAL sd = new ZhichuDAL();
-
             double jine = 0;
-
-            StringBuilder sb = new StringBuilder();
 
             DataTable dt = SqlHelper.ExecuteDataTable("select * from zhichu");
             for (int i = 0; i < dt.Rows.Count; i++)
