@@ -17,7 +17,7 @@ namespace JalvaFen.Tests
             new ShangpinxinxiDAL().Update(sp.Shangpinshuliang - qty, sp.Shangpinbianma);
         }
 
-        // 购物车行，日期为 riqi；insert() 把车里的行记入销售表
+        // 购物车行，日期为 riqi；InsertFromGouwuche() 把车里的行记入销售表
         private static void CartLine(DateTime riqi, string name, decimal danjia, double qty)
         {
             new GouwucheDAL().Insert(new GouwucheModel { Riqi = riqi, Shangpinmingcheng = name, Danjia = danjia, Shuliang = qty, Danwei = "个" });
@@ -47,7 +47,7 @@ namespace JalvaFen.Tests
             Assert.Contains("地址：人民路1号\n", receipt);
             Assert.Contains("电话：87654321\n", receipt);
             Assert.Contains("欢迎再次光临", receipt);
-            new XiaoshoubiaoDAL().insert();
+            new XiaoshoubiaoDAL().InsertFromGouwuche();
             new GouwucheDAL().Delete();
 
             XiaoshoubiaoModel[] sales = new XiaoshoubiaoDAL().ListAll();
@@ -69,7 +69,7 @@ namespace JalvaFen.Tests
             {
                 CartLine(new DateTime(2024, 5, day), "日" + day, 1m, 1);
             }
-            new XiaoshoubiaoDAL().insert();
+            new XiaoshoubiaoDAL().InsertFromGouwuche();
             new GouwucheDAL().Delete();
 
             // XszbListUI 以 yyyy-MM-dd 传入
@@ -122,7 +122,7 @@ namespace JalvaFen.Tests
             new ShangpinxinxiDAL().Insert(Product("1", "笔", 10, 2, 2.5m, 4m));
             new ShangpinxinxiDAL().Insert(Product("2", "本", 4, 2, 1m, 1.5m));
             CartLine(DateTime.Today, "笔", 4m, 3);
-            new XiaoshoubiaoDAL().insert();
+            new XiaoshoubiaoDAL().InsertFromGouwuche();
             new GouwucheDAL().Delete();
             ShezhangDAL sz = new ShezhangDAL();
             sz.Insert(new ShezhangModel { shezhangriqi = DateTime.Today, shezhangdanwei = "", shezhangxiangmu = "", shezhangren = "", shezhangjine = 100, shezhangbeizhu = "" });

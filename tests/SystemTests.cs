@@ -32,7 +32,7 @@ namespace JalvaFen.Tests
             new ShangpinxinxiDAL().Insert(Product("1", "笔", 1, 1, 1, 2));
             new ShezhangDAL().Insert(new ShezhangModel { shezhangriqi = DateTime.Today, shezhangjine = 10 });
             new GouwucheDAL().Insert(new GouwucheModel { Riqi = DateTime.Today, Shangpinmingcheng = "笔", Danjia = 2, Shuliang = 1, Danwei = "个" });
-            new XiaoshoubiaoDAL().insert();
+            new XiaoshoubiaoDAL().InsertFromGouwuche();
             new ShouruDAL().Insert(new ShouruModel { Rq = DateTime.Today, Xm = "房租", Jine = 5 });
             new ZhichuDAL().Insert(new ZhichuModel { Rq = DateTime.Today, Xm = "电费", Jine = 3 });
             new HyzlDAL().Insert(new HyzlModel { Hykh = "V1", Xm = "李" });

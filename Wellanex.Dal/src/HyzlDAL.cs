@@ -100,7 +100,7 @@ namespace Wellanex.Dal
         {
             string sql = "select * from Hyzl where Hykh=@kh";
             DataTable table =
-                SqlHelper.ExecuteDataTable(sql, new OleDbParameter("@Hykh", kh));
+                SqlHelper.ExecuteDataTable(sql, new OleDbParameter("@kh", kh));
             if (table.Rows.Count <= 0)
             {
                 return null;
@@ -121,7 +121,7 @@ namespace Wellanex.Dal
             // here, so a caller wanting a partial match must include them.
             string sql = "select * from Hyzl where Hykh like @Hykh or Xm like @Xm";
             DataTable table =
-                SqlHelper.ExecuteDataTable(sql, new OleDbParameter("@Hykh", gsm), new OleDbParameter("@Hykh", gsm));
+                SqlHelper.ExecuteDataTable(sql, new OleDbParameter("@Hykh", gsm), new OleDbParameter("@Xm", gsm));
              HyzlModel[] list = new HyzlModel[table.Rows.Count];
              for (int i = 0; i < table.Rows.Count; i++)
              {
@@ -144,11 +144,11 @@ namespace Wellanex.Dal
             // order as the VALUES placeholders.
             SqlHelper.ExecuteNonQuery(sql,
                  new OleDbParameter("@Hykh", hy.Hykh),
-                 new OleDbParameter("@Xm", (hy.Xm)),
+                 new OleDbParameter("@Xm", hy.Xm),
                  new OleDbParameter("@Dizhi", hy.Dizhi),
-                 new OleDbParameter("@Dianhua", (hy.Dianhua)),
+                 new OleDbParameter("@Dianhua", hy.Dianhua),
                  new OleDbParameter("@Shengri", SqlHelper.ToDbValue(hy.Shengri)),
-                 new OleDbParameter("@Jibie", (hy.Jibie)),
+                 new OleDbParameter("@Jibie", hy.Jibie),
                  new OleDbParameter("@Hycz", SqlHelper.ToDbValue(hy.Hycz)),
                  new OleDbParameter("@Bkjf", SqlHelper.ToDbValue(hy.Bkjf)),
                  new OleDbParameter("@Zhekou", SqlHelper.ToDbValue(hy.Zhekou)),
@@ -167,11 +167,11 @@ namespace Wellanex.Dal
             // would bind values to the wrong columns.
             SqlHelper.ExecuteNonQuery(sql,
                  new OleDbParameter("@Hykh", hy.Hykh),
-                 new OleDbParameter("@Xm", (hy.Xm)),
+                 new OleDbParameter("@Xm", hy.Xm),
                  new OleDbParameter("@Dizhi", hy.Dizhi),
-                 new OleDbParameter("@Dianhua", (hy.Dianhua)),
+                 new OleDbParameter("@Dianhua", hy.Dianhua),
                  new OleDbParameter("@Shengri", SqlHelper.ToDbValue(hy.Shengri)),
-                 new OleDbParameter("@Jibie", (hy.Jibie)),
+                 new OleDbParameter("@Jibie", hy.Jibie),
                  new OleDbParameter("@Hycz", SqlHelper.ToDbValue(hy.Hycz)),
                  new OleDbParameter("@Bkjf", SqlHelper.ToDbValue(hy.Bkjf)),
                  new OleDbParameter("@Zhekou", SqlHelper.ToDbValue(hy.Zhekou)),

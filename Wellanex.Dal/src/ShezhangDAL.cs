@@ -49,16 +49,16 @@ namespace Wellanex.Dal
 
             //将DataTable中的每一行，都使用ToShezhangModel方法转换为ShezhangModel对象
             //然后将这些转换出来的ShezhangModel对象存储到一个ShezhangModel数组
-            ShezhangModel[] rmishezhangs = new ShezhangModel[dt.Rows.Count];
+            ShezhangModel[] shezhangs = new ShezhangModel[dt.Rows.Count];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                ShezhangModel byl = ToShezhangModel(dt.Rows[i]);
-                rmishezhangs[i] = byl;
+                ShezhangModel shezhang = ToShezhangModel(dt.Rows[i]);
+                shezhangs[i] = shezhang;
             }
 
 
 
-            return rmishezhangs;
+            return shezhangs;
         }
 
         #endregion
@@ -78,15 +78,15 @@ namespace Wellanex.Dal
 
             //将DataTable中的每一行，都使用ToShezhangModel方法转换为ShezhangModel对象
             //然后将这些转换出来的ShezhangModel对象存储到一个ShezhangModel数组
-            ShezhangModel[] rmishezhangs = new ShezhangModel[dt.Rows.Count];
+            ShezhangModel[] shezhangs = new ShezhangModel[dt.Rows.Count];
             // The status is matched exactly with =, not LIKE. Insert always writes '未结帐', so
             // passing that literal lists entries that are still unsettled.
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 ShezhangModel shezhang = ToShezhangModel(dt.Rows[i]);
-                rmishezhangs[i] = shezhang;
+                shezhangs[i] = shezhang;
             }
-            return rmishezhangs;
+            return shezhangs;
         }
 
         #endregion
@@ -145,13 +145,13 @@ namespace Wellanex.Dal
 
             //将DataTable中的每一行，都使用ToShezhangModel方法转换为ShezhangModel对象
             //然后将这些转换出来的ShezhangModel对象存储到一个ShezhangModel数组
-            ShezhangModel[] rmishezhangs = new ShezhangModel[dt.Rows.Count];
+            ShezhangModel[] shezhangs = new ShezhangModel[dt.Rows.Count];
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 ShezhangModel shezhang = ToShezhangModel(dt.Rows[i]);
-                rmishezhangs[i] = shezhang;
+                shezhangs[i] = shezhang;
             }
-            return rmishezhangs;
+            return shezhangs;
 
         }
 
@@ -271,8 +271,8 @@ namespace Wellanex.Dal
             // only exact unit names match. An empty result gives an empty array.
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                ShezhangModel emp = ToShezhangModel(dt.Rows[i]);
-                shezhangs[i] = emp;
+                ShezhangModel shezhang = ToShezhangModel(dt.Rows[i]);
+                shezhangs[i] = shezhang;
             }
             return shezhangs;
 

@@ -12,14 +12,14 @@ namespace Wellanex.Dal
     {
         public ShouruModel ToShouruModel(DataRow row)
         {
-            ShouruModel user = new ShouruModel();
-            user.Id = (int)row["Id"];
-            user.Rq = (DateTime)row["Rq"];
-            user.Xm = (string)row["Xm"];
+            ShouruModel sr = new ShouruModel();
+            sr.Id = (int)row["Id"];
+            sr.Rq = (DateTime)row["Rq"];
+            sr.Xm = (string)row["Xm"];
             // Jine is unboxed, so the column must come back as a double. Any other stored type
             // throws InvalidCastException.
-            user.Jine = (double)row["Jine"];
-            return user;
+            sr.Jine = (double)row["Jine"];
+            return sr;
         }
 
         /// <summary>
@@ -31,8 +31,8 @@ namespace Wellanex.Dal
             ShouruModel[] list = new ShouruModel[table.Rows.Count];
             for (int i = 0; i < table.Rows.Count; i++)
             {
-                ShouruModel user = ToShouruModel(table.Rows[i]);
-                list[i] = user;
+                ShouruModel sr = ToShouruModel(table.Rows[i]);
+                list[i] = sr;
             }
             return list;
         }
@@ -125,8 +125,8 @@ namespace Wellanex.Dal
             ShouruModel[] list = new ShouruModel[table.Rows.Count];
             for (int i = 0; i < table.Rows.Count; i++)
             {
-                ShouruModel user = ToShouruModel(table.Rows[i]);
-                list[i] = user;
+                ShouruModel sr = ToShouruModel(table.Rows[i]);
+                list[i] = sr;
             }
             return list;
         }

@@ -39,7 +39,7 @@ namespace Wellanex.Dal
         /// <param name="xsb">新纪录的数据</param>
         public void Insert(XiaoshoubiaoModel xsb)
         {
-            // xiaoshouriqi is not set here, unlike insert(), which copies the cart's Riqi into it.
+            // xiaoshouriqi is not set here, unlike InsertFromGouwuche(), which copies the cart's Riqi into it.
             string sql = @"INSERT INTO xiaoshoubiao
                 (xiaoshoushangpinmingcheng,xiaoshoushangpindanjia,xiaoshoushangpinshuliang)
         VALUES (@xiaoshoushangpinmingcheng, @xiaoshoushangpindanjia, @xiaoshoushangpinshuliang)";
@@ -54,7 +54,7 @@ namespace Wellanex.Dal
         #endregion
 
         //将收银台数据提交销售表
-        public void insert()
+        public void InsertFromGouwuche()
         {
             // Columns pair by position in the SELECT list: Riqi, Shangpinmingcheng, Danjia and
             // Shuliang fill date, name, price and quantity. Gouwuche is not emptied here, so a

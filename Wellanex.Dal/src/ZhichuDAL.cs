@@ -194,8 +194,8 @@ namespace Wellanex.Dal
             // with the current culture, which throws FormatException on text it cannot read.
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                ZhichuModel emp = ToZhichuModel(dt.Rows[i]);
-                zhichums[i] = emp;
+                ZhichuModel cm = ToZhichuModel(dt.Rows[i]);
+                zhichums[i] = cm;
             }
             return zhichums;
 

@@ -72,7 +72,7 @@ namespace JalvaFen.Xiaoshou
         /// </summary>
         private void Jiezhang()
         {
-            new XiaoshoubiaoDAL().insert();
+            new XiaoshoubiaoDAL().InsertFromGouwuche();
             new GouwucheDAL().Delete();
             LoadData();
             System.Windows.MessageBox.Show("结帐完毕，谢谢！");
