@@ -55,7 +55,7 @@ namespace JalvaFen
         }
 
 
-        private bool CehckSys()
+        private bool CheckSys()
         {
             SetDal sd = new SetDal();
             string gsmc = sd.GetValue("公司名称");
@@ -150,7 +150,7 @@ namespace JalvaFen
         /// </summary>
         private void Zcdl()
         {
-            if (CehckSys())
+            if (CheckSys())
                 LoginSys();
         }
         private void LoginSys()
@@ -259,9 +259,9 @@ namespace JalvaFen
 
         private void Fhsgl_Click(object sender, RoutedEventArgs e)
         {
-            GshJiemian();
+            GhsJiemian();
         }
-        private void GshJiemian()
+        private void GhsJiemian()
         {
 
             GhsListUI ghsListUI = new GhsListUI();
@@ -276,7 +276,7 @@ namespace JalvaFen
         }
         private void Button_Click_3(object sender, RoutedEventArgs e)
         {
-            GshJiemian();
+            GhsJiemian();
         }
 
         private void Fhgl_Click(object sender, RoutedEventArgs e)
@@ -312,8 +312,8 @@ namespace JalvaFen
         private void SpkListJiemian()
         {
 
-            SpglyWIN SpkListUI = new SpglyWIN();
-            SpkListUI.ShowDialog();
+            SpglyWIN spglyWin = new SpglyWIN();
+            spglyWin.ShowDialog();
         }
         private void Button_Click_6(object sender, RoutedEventArgs e)
         {
@@ -362,8 +362,8 @@ namespace JalvaFen
         private void ShezhangJiemian()
         {
 
-            ShezhangListUI shouzhangListUI = new ShezhangListUI();
-            shouzhangListUI.ShowDialog();
+            ShezhangListUI shezhangListUI = new ShezhangListUI();
+            shezhangListUI.ShowDialog();
         }
 
         private void Spxs_Click(object sender, RoutedEventArgs e)

@@ -24,9 +24,7 @@ namespace JalvaFen.Fanhuoguanli {
             frm.IsInsert = true;
             bool? rs = frm.ShowDialog();
             //修改数据后重新装载
-            if (((rs != null) 
-                        && ((rs == true) 
-                        && (rs != null)))) {
+            if (rs == true) {
                 this.LoadData();
             }
         }
@@ -55,9 +53,7 @@ namespace JalvaFen.Fanhuoguanli {
             frm.EditingId = fhgl.Id;
             bool? rs = frm.ShowDialog();
             //修改数据后重新装载
-            if (((rs != null) 
-                        && ((rs == true) 
-                        && (rs != null)))) {
+            if (rs == true) {
                 this.LoadData();
             }
         }

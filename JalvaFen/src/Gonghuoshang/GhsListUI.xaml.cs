@@ -40,26 +40,26 @@ namespace JalvaFen.Gonghuoshang
         /// </summary>
         private void FahuoshangEdit()
         {
-            FahuoshangModel selEmpmodel = (FahuoshangModel)fahuoshangGrid.SelectedItem;
-            if (selEmpmodel == null)
+            FahuoshangModel selFhsmodel = (FahuoshangModel)fahuoshangGrid.SelectedItem;
+            if (selFhsmodel == null)
             {
                 MessageBox.Show("没有选中任何行！");
             }
             else
             {
-                GhsEditUI frmEmpEdt = new GhsEditUI();
-                frmEmpEdt.IsInsert = false;
-                frmEmpEdt.EditingId = selEmpmodel.Id;
-                if (frmEmpEdt.ShowDialog() == true)
+                GhsEditUI frmGhsEdt = new GhsEditUI();
+                frmGhsEdt.IsInsert = false;
+                frmGhsEdt.EditingId = selFhsmodel.Id;
+                if (frmGhsEdt.ShowDialog() == true)
                     this.LoadData();
             }
         }
 
         private void Delete()
         {
-            FahuoshangModel selEmpmodel = (FahuoshangModel)fahuoshangGrid.SelectedItem;
+            FahuoshangModel selFhsmodel = (FahuoshangModel)fahuoshangGrid.SelectedItem;
 
-            if (selEmpmodel == null)
+            if (selFhsmodel == null)
             {
                 MessageBox.Show("没有选中任何行！");
             }
@@ -67,10 +67,10 @@ namespace JalvaFen.Gonghuoshang
             {
                 // The prompt names the supplier by fahuoshangmingcheng, and the record is deleted
                 // by Id.
-                if (MessageBox.Show("真的要删除:" + selEmpmodel.fahuoshangmingcheng + "的这个公司信息吗？", "提醒", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                if (MessageBox.Show("真的要删除:" + selFhsmodel.fahuoshangmingcheng + "的这个公司信息吗？", "提醒", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    FahuoshangDAL empDal = new FahuoshangDAL();
-                    empDal.DeleteById(selEmpmodel.Id);
+                    FahuoshangDAL fhsDal = new FahuoshangDAL();
+                    fhsDal.DeleteById(selFhsmodel.Id);
                     this.LoadData();
                 }
             }

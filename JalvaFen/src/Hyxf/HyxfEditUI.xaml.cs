@@ -130,7 +130,6 @@ namespace JalvaFen.Hyxf
         {
             Wellanex.Dal.HyzlDAL hyzldal = new Wellanex.Dal.HyzlDAL();
             HyzlModel hyzl = hyzldal.GetByKh(tbKh.Text.Trim());
-            GetHyData  ght= new GetHyData();
             if (hyzl == null)
             {
                 MessageBox.Show("该会员不存在，请到会员资料管理中添加此会员。","警告！",MessageBoxButton.OK,MessageBoxImage.Exclamation);
@@ -139,9 +138,6 @@ namespace JalvaFen.Hyxf
             }
             else
             { 
-            string str1 = hyzl.Hycz.ToString();
-            Double nd = str1 == "" ? 0 : Convert.ToDouble(str1);
-            
             tblXm.Text = hyzl.Xm;
             tbZhk.Text = hyzl.Zhekou.ToString();
             }

@@ -25,11 +25,11 @@ namespace JalvaFen.Hyxf {
             // 新建会员查询所需对象
             Wellanex.Dal.HyzlDAL hyzlDAL = new Wellanex.Dal.HyzlDAL();
             Wellanex.Dal.GetHyData getHyData = new Wellanex.Dal.GetHyData();
-            Wellanex.Model.HyzlModel HyzlModel = new Wellanex.Dal.HyzlDAL().GetByKh(tbKh.Text.Trim());
+            Wellanex.Model.HyzlModel hyzl = hyzlDAL.GetByKh(tbKh.Text.Trim());
             // 显示会员卡的充值、消费及积分情况
-            if (HyzlModel != null) {
-                this.tblBkssjf.Text = HyzlModel.Bkjf.ToString();
-                this.tblXm.Text = HyzlModel.Xm;
+            if (hyzl != null) {
+                this.tblBkssjf.Text = hyzl.Bkjf.ToString();
+                this.tblXm.Text = hyzl.Xm;
                 this.tblBkscz.Text = hyzlDAL.Hysccz(tbKh.Text.Trim()).ToString();
                 this.tblHqcz.Text = getHyData.Hycz(tbKh.Text.Trim()).ToString();
                 this.tblCzkxf.Text = getHyData.Hyczxf(tbKh.Text.Trim()).ToString();
@@ -37,7 +37,7 @@ namespace JalvaFen.Hyxf {
                 this.tblHdjf.Text = getHyData.Hyjfzj(tbKh.Text.Trim()).ToString();
                 // Points balance is opening bonus points plus points earned minus points spent,
                 // e.g. 100 + 50 - 30 shows 80.
-                this.tblJfye.Text = (HyzlModel.Bkjf + getHyData.Hyjfzj(tbKh.Text.Trim()) - getHyData.Hyjfxf(tbKh.Text.Trim())).ToString();
+                this.tblJfye.Text = (hyzl.Bkjf + getHyData.Hyjfzj(tbKh.Text.Trim()) - getHyData.Hyjfxf(tbKh.Text.Trim())).ToString();
                 // Stored-value balance is opening top-up plus later top-ups minus card spending,
                 // e.g. 500 + 200 - 150 shows 550.
                 this.tblCzkye.Text = (hyzlDAL.Hysccz(tbKh.Text.Trim()) + getHyData.Hycz(tbKh.Text.Trim()) - getHyData.Hyczxf(tbKh.Text.Trim())).ToString();

@@ -54,9 +54,9 @@ namespace JalvaFen.Hyxf {
         /// </summary>
         private void HyEdit() {
             //获取选中未行
-            HyxfModel fydjs;
-            fydjs = ((HyxfModel)(this.hyxfGrid.SelectedItem));
-            if ((fydjs == null)) {
+            HyxfModel hyxf;
+            hyxf = ((HyxfModel)(this.hyxfGrid.SelectedItem));
+            if ((hyxf == null)) {
                 MessageBox.Show("没有选中任何行！");
                 return;
             }
@@ -65,12 +65,10 @@ namespace JalvaFen.Hyxf {
             //设置为修改方式
             frm.IsInsert = false;
             //记录要修改的记录的id
-            frm.EditingId = fydjs.ID;
+            frm.EditingId = hyxf.ID;
             bool? rs = frm.ShowDialog();
             //修改数据后重新装载
-            if (((rs != null)
-                        && ((rs == true)
-                        && (rs != null)))) {
+            if (rs == true) {
                 this.LoadData();
             }
         }
@@ -84,9 +82,7 @@ namespace JalvaFen.Hyxf {
             frm.IsInsert = true;
             bool? rs = frm.ShowDialog();
             //修改数据后重新装载
-            if (((rs != null)
-                        && ((rs == true)
-                        && (rs != null)))) {
+            if (rs == true) {
                 this.LoadData();
             }
         }
@@ -97,9 +93,9 @@ namespace JalvaFen.Hyxf {
         private void HyxfEdit()
         {
             //获取选中行
-            HyxfModel fydjs;
-            fydjs = ((HyxfModel)(this.hyxfGrid.SelectedItem));
-            if ((fydjs == null))
+            HyxfModel hyxf;
+            hyxf = ((HyxfModel)(this.hyxfGrid.SelectedItem));
+            if ((hyxf == null))
             {
                 MessageBox.Show("没有选中任何行！");
                 return;
@@ -109,12 +105,10 @@ namespace JalvaFen.Hyxf {
             //设置为修改方式
             frm.IsInsert = false;
             //记录要修改的记录的id
-            frm.EditingId = fydjs.ID;
+            frm.EditingId = hyxf.ID;
             bool? rs = frm.ShowDialog();
             //修改数据后重新装载
-            if (((rs != null)
-                        && ((rs == true)
-                        && (rs != null))))
+            if (rs == true)
             {
                 this.LoadData();
             }

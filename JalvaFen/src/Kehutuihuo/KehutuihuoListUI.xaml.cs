@@ -22,7 +22,7 @@ namespace JalvaFen.Kehutuihuo
             // ShowDialog blocks until the edit window closes. The list is reloaded only when it
             // returns true.
             bool? bl = win.ShowDialog();
-            if (bl == true && bl != null)
+            if (bl == true)
             {
                 LoadData();
             }
@@ -43,7 +43,7 @@ namespace JalvaFen.Kehutuihuo
             // Only the record's Id is handed over, not the selected row object.
             win.EditingId = model.Id;
             bool? bl1 = win.ShowDialog();
-            if (bl1 == true && bl1 != null)
+            if (bl1 == true)
             {
                 LoadData();
             }
@@ -87,8 +87,8 @@ namespace JalvaFen.Kehutuihuo
 
             // The text is wrapped in % on both sides. For example, "zh" is sent as "%zh%", and an
             // empty box sends "%%".
-            KehutuihuoModel[] yuangongs = new KehutuihuoDAL().GetByGsm("%" + tbTuihuoren.Text + "%");
-            khthGrid.ItemsSource = yuangongs;
+            KehutuihuoModel[] tuihuos = new KehutuihuoDAL().GetByGsm("%" + tbTuihuoren.Text + "%");
+            khthGrid.ItemsSource = tuihuos;
             // After a search, focus and selection go back to the search box so the next query
             // overwrites it.
             Sskgs();
@@ -101,8 +101,8 @@ namespace JalvaFen.Kehutuihuo
 
         private void LoadData()
         {
-            KehutuihuoModel[] yuangongs = new KehutuihuoDAL().ListAll();
-            khthGrid.ItemsSource = yuangongs;
+            KehutuihuoModel[] tuihuos = new KehutuihuoDAL().ListAll();
+            khthGrid.ItemsSource = tuihuos;
         }
 
         private void Sskgs()

@@ -22,8 +22,6 @@ namespace JalvaFen.ShangpinKucun
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             //rptKcsp初始化设置
-            ReportViewer rptKcsp = new ReportViewer();
-            rptKcsp = this.rptKcsp;
             rptKcsp.SetDisplayMode(DisplayMode.PrintLayout);
             rptKcsp.ZoomMode = ZoomMode.Percent;
             //装入报表

@@ -18,11 +18,9 @@ namespace JalvaFen.Shezhang {
         /// Shows every account whose status is "未结帐" in WjzRpt.rdlc.
         /// </summary>
         private void Window_Loaded(object sender, RoutedEventArgs e) {
-            ReportViewer info = new ReportViewer();
-            info = this.wjzPrt;
-            info.SetDisplayMode(DisplayMode.PrintLayout);
-            info.ZoomMode = ZoomMode.Percent;
-            info.LocalReport.ReportPath = "WjzRpt.rdlc";
+            wjzPrt.SetDisplayMode(DisplayMode.PrintLayout);
+            wjzPrt.ZoomMode = ZoomMode.Percent;
+            wjzPrt.LocalReport.ReportPath = "WjzRpt.rdlc";
             ShezhangDAL szDAL = new ShezhangDAL();
             ShezhangModel[] szs;
             szs = szDAL.ListAllSzzt("未结帐");
@@ -31,9 +29,9 @@ namespace JalvaFen.Shezhang {
             // cannot bind this data.
             ddata.Name = "SzDs";
             ddata.Value = szs;
-            info.LocalReport.DataSources.Add(ddata);
+            wjzPrt.LocalReport.DataSources.Add(ddata);
             // Renders the report only after the data source has been added.
-            info.RefreshReport();
+            wjzPrt.RefreshReport();
         }
     }
 }

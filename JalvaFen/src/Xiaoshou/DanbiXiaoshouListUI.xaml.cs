@@ -150,12 +150,11 @@ namespace JalvaFen.Xiaoshou
             GetPrintStr hpos = new GetPrintStr();    //创建打印内容
             string print = hpos.Print(Convert.ToDouble(tbFukuan.Text));   //获取打印字符
             Graphics g = e.Graphics;
-            Graphics g1 = e.Graphics;
             SolidBrush sbrush = new SolidBrush(System.Drawing.Color.Black);
             string str = setdal.GetValue("公司名称"); //第一行
             Font sfootu = new System.Drawing.Font("黑体", 15);
             Font sfoot = new System.Drawing.Font("宋体", 9);
-            g1.DrawString(str, sfootu, sbrush, 0, 0);
+            g.DrawString(str, sfootu, sbrush, 0, 0);
             g.DrawString(print, sfoot, sbrush, 0, 0);   //打印内容
             sbrush.Dispose(); sfootu.Dispose(); sfoot.Dispose();
         }

@@ -49,18 +49,18 @@ namespace JalvaFen.Xiaoshouzongbiao
 
         private void Delete()
         {
-            XiaoshoubiaoModel selEmpmodel = (XiaoshoubiaoModel)xszbGrid.SelectedItem;
+            XiaoshoubiaoModel selXsbmodel = (XiaoshoubiaoModel)xszbGrid.SelectedItem;
 
-            if (selEmpmodel == null)
+            if (selXsbmodel == null)
             {
                 MessageBox.Show("没有选中任何行！");
             }
             else
             {
-                if (MessageBox.Show("真的要删除:" + selEmpmodel.xiaoshoushangpinmingcheng + "这条销售记录吗？", "提醒", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
+                if (MessageBox.Show("真的要删除:" + selXsbmodel.xiaoshoushangpinmingcheng + "这条销售记录吗？", "提醒", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
-                    XiaoshoubiaoDAL empDal = new XiaoshoubiaoDAL();
-                    empDal.DeleteById(selEmpmodel.Id);
+                    XiaoshoubiaoDAL xsbDal = new XiaoshoubiaoDAL();
+                    xsbDal.DeleteById(selXsbmodel.Id);
                     this.LoadData();
                 }
             }
